@@ -1,0 +1,96 @@
+using UnityEngine;
+using System.Collections;
+[System.Serializable]
+public class movimentoFP : MonoBehaviour {
+		public float movimentoZ;
+		public Vector3 movimento;
+		public float horizontal;
+		public float vertical;
+		public float speed;
+		public float deslocamento;
+		public float deslocamentoMaximo;
+		public bool empinando;
+		public float posAtual;
+		public GameObject acelerando;
+		public AudioClip freiando;
+		public string acelerarBool;
+		
+		public virtual void  Start (){
+		PlayerPrefs.SetString(("bateu"),("false"));
+		PlayerPrefs.SetString(("acelerando"),("nada"));
+	}
+		public virtual void  FixedUpdate (){
+		// Speed state comes through PlayerPrefs: "true" accelerates, "false" coasts, "freiar"
+		// brakes, and "nada" from Start does nothing.
+		acelerarBool = PlayerPrefs.GetString(("acelerando"));
+		posAtual = horizontal;
+		// Forward motion sets z directly from the running total, so each physics step moves
+		// deslocamento units; steering uses force on x only.
+		movimentoZ = movimentoZ+deslocamento;
+		var nposZ = movimentoZ;
+		var newPosition = transform.position;
+		var customAssignTemp73 = nposZ;
+				newPosition.z = customAssignTemp73;
+				var customAssignTemp74 = newPosition;
+				transform.position = customAssignTemp74;
+		// Device tilt on x is the steering input, scaled by speed into a sideways force.
+		horizontal = Input.acceleration.x;
+		posAtual = posAtual+horizontal;
+		movimento = new Vector3(horizontal,0,0);
+		rigidbody.AddForce(movimento*speed);
+		if(acelerarBool == "true" )
+		{
+			audio.Stop();
+			acelerando.gameObject.SetActive(true);
+			// A new coroutine starts every physics step while the state holds, so many loops
+			// change deslocamento at once and the rate grows with time spent in that state.
+			StartCoroutine("acelerar"	);
+		}
+		if(acelerarBool == "false" )
+		{
+			acelerando.gameObject.SetActive(false);
+			// Called every step while coasting, so the sound restarts each step.
+			audio.Play();
+			StartCoroutine("desacelerar"	);
+		}
+		if(acelerarBool == "freiar" )
+		{
+			audio.Stop();
+			acelerando.gameObject.SetActive(false);
+			StartCoroutine("freiar"	);
+		}
+	}
+		public virtual  void  OntriggerEnter ( Collider other  ){
+		if (other.tag == ("obs")){
+		}
+	}
+		public virtual IEnumerator pararCorrida (){
+		yield return new WaitForSeconds(2 );
+	}
+		public virtual IEnumerator acelerar (){
+		while(deslocamento<deslocamentoMaximo)
+		{
+			yield return new WaitForSeconds(0.1f );
+			// Each step adds 0.2 times deltaTime, roughly 0.004 at 50 frames per second, until the
+			// maximum is reached.
+			deslocamento = deslocamento+0.2f*Time.deltaTime;
+		}
+	}
+		public virtual IEnumerator desacelerar (){
+		// Coasting and braking never take deslocamento below about 0.2, so the car always keeps
+		// moving.
+		while(deslocamento>0.2f)
+		{
+			yield return new WaitForSeconds(0.1f );
+			deslocamento = deslocamento-0.002f;
+		}
+	}
+		public virtual IEnumerator freiar (){
+		while(deslocamento>0.2f)
+		{
+			yield return new WaitForSeconds(0.01f );
+			deslocamento = deslocamento-0.2f*Time.deltaTime;
+		}
+	}
+		public virtual void Main (){}
+}
