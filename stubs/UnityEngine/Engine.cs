@@ -86,19 +86,16 @@ namespace UnityEngine
         }
 
         // The components of a type on the objects shown now; one hidden or destroyed on the way is passed over.
-        public static IEnumerable<T> Live<T>() where T : Component =>
+        internal static IEnumerable<T> Live<T>() where T : Component =>
             objects.ToList().SelectMany(o => o.components.OfType<T>().ToList())
                 .Where(c => objects.Contains(c.gameObject) && c.gameObject.activeInHierarchy);
 
         static IEnumerable<MonoBehaviour> Started() => Live<MonoBehaviour>().Where(b => b.started);
 
-        // Calls a public method by name, as the engine sends its messages; false when there is none.
-        internal static bool Send(MonoBehaviour behaviour, string name, params object[] args)
-        {
-            var method = behaviour.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance);
-            method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, args, null);
-            return method != null;
-        }
+        // Calls a public method by name, if the script has one, as the engine sends its messages.
+        internal static void Send(MonoBehaviour behaviour, string name, params object[] args) =>
+            behaviour.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance)
+                ?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, args, null);
 
         internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
@@ -115,8 +112,7 @@ namespace UnityEngine
                 {
                     now.Add((a, b));
                     if (!touching.Contains((a, b)))
-                        foreach (var behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList())
-                            Send(behaviour, "OnTriggerEnter", b);
+                        a.gameObject.SendMessage("OnTriggerEnter", b, SendMessageOptions.DontRequireReceiver);
                 }
             touching = now;
         }

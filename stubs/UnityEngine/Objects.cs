@@ -38,7 +38,7 @@ namespace UnityEngine
     {
         public string tag;
         public bool activeSelf = true;
-        public List<Component> components = new();
+        internal readonly List<Component> components = new();
 
         public GameObject(string name, string tag = "Untagged")
         {
@@ -56,7 +56,6 @@ namespace UnityEngine
 
         public bool active
         {
-            get => activeSelf;
             set => SetActive(value);
         }
 
@@ -148,7 +147,7 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
-        public bool isPlaying;
+        bool isPlaying;
 
         public void Play()
         {
@@ -167,7 +166,7 @@ namespace UnityEngine
 
     public class Animation : Component
     {
-        public string playing;
+        string playing;
 
         public void Play() => Play("");
 
@@ -180,7 +179,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity;
+        Vector3 velocity;
         public float drag;
         Vector3 force;
 
