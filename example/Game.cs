@@ -69,7 +69,6 @@ public static class Game
     {
         var made = new GameObject(name, tag) { activeSelf = shown };
         made.transform.parent = parent?.transform;
-        if (parent != null) made.transform.position = parent.transform.position;
         return made;
     }
 
@@ -80,12 +79,11 @@ public static class Game
         return asset;
     }
 
-    static GameObject Button(string tag, GameObject parent, float x, float y)
+    static void Button(string tag, GameObject parent, float x, float y)
     {
         var button = Obj(tag, parent, tag);
         button.AddComponent<Collider>();
         button.transform.position = new Vector3(x, y, 1);
-        return button;
     }
 
     // An object on the road at z; a trigger spans the road.

@@ -11,7 +11,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float Step = 0.02f;
-        public static int frames;
+        static int frames;
         public static string scene = "";
         public static readonly List<GameObject> objects = new();
         public static readonly Dictionary<string, Action> scenes = new();
@@ -46,7 +46,7 @@ namespace UnityEngine
 
         public static void Run(double seconds)
         {
-            for (var frames = Math.Round(seconds / Step); frames > 0; frames--) Frame();
+            for (var count = Math.Round(seconds / Step); count > 0; count--) Frame();
         }
 
         // Presses and releases the mouse at a screen point for one frame.
