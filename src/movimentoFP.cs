@@ -22,7 +22,11 @@ public class movimentoFP : MonoBehaviour {
 		public virtual void  FixedUpdate (){
 		// Speed state comes through PlayerPrefs: "true" accelerates, "false" coasts, "freiar"
 		// brakes, and "nada" from Start does nothing.
+		var acelerarAnterior = acelerarBool;
 		acelerarBool = PlayerPrefs.GetString(("acelerando"));
+		// A new state stops the loop of the last one; its own loop starts once, below.
+		if (acelerarBool != acelerarAnterior)
+			StopAllCoroutines();
 		posAtual = horizontal;
 		// Forward motion sets z directly from the running total, so each physics step moves
 		// deslocamento units; steering uses force on x only.
@@ -38,22 +42,21 @@ public class movimentoFP : MonoBehaviour {
 		posAtual = posAtual+horizontal;
 		movimento = new Vector3(horizontal,0,0);
 		rigidbody.AddForce(movimento*speed);
-		if(acelerarBool == "true" )
+		// Each state acts once, on the step it begins, so one loop changes deslocamento and the
+		// sound plays from its start once.
+		if(acelerarBool == "true" && acelerarAnterior != acelerarBool )
 		{
 			audio.Stop();
 			acelerando.gameObject.SetActive(true);
-			// A new coroutine starts every physics step while the state holds, so many loops
-			// change deslocamento at once and the rate grows with time spent in that state.
 			StartCoroutine("acelerar"	);
 		}
-		if(acelerarBool == "false" )
+		if(acelerarBool == "false" && acelerarAnterior != acelerarBool )
 		{
 			acelerando.gameObject.SetActive(false);
-			// Called every step while coasting, so the sound restarts each step.
 			audio.Play();
 			StartCoroutine("desacelerar"	);
 		}
-		if(acelerarBool == "freiar" )
+		if(acelerarBool == "freiar" && acelerarAnterior != acelerarBool )
 		{
 			audio.Stop();
 			acelerando.gameObject.SetActive(false);

@@ -28,7 +28,10 @@ public class movimentoPlayer : MonoBehaviour {
 		/// animations.
 		/// </summary>
 		public virtual void  Update (){
+		var acelerarAnterior = acelerarBool;
 		acelerarBool = PlayerPrefs.GetString(("acelerando"));
+		if (acelerarBool != acelerarAnterior)
+			StopAllCoroutines();
 		posAtual = horizontal;
 		// Runs per frame, so forward speed depends on frame rate.
 		movimentoZ = movimentoZ+deslocamento;
@@ -60,21 +63,20 @@ public class movimentoPlayer : MonoBehaviour {
 		}
 		movimento = new Vector3(horizontal,0,0);
 		rigidbody.AddForce(movimento*speed);
-		if(acelerarBool == "true" )
+		// As in movimentoFP, each state acts once, on the frame it begins.
+		if(acelerarBool == "true" && acelerarAnterior != acelerarBool )
 		{
 			audio.Stop();
 			acelerando.gameObject.SetActive(true);
-			// As in movimentoFP, a new coroutine starts each frame while the state holds, stacking
-			// their effect.
 			StartCoroutine("acelerar"	);
 		}
-		if(acelerarBool == "false" )
+		if(acelerarBool == "false" && acelerarAnterior != acelerarBool )
 		{
 			acelerando.gameObject.SetActive(false);
 			audio.Play();
 			StartCoroutine("desacelerar"	);
 		}
-		if(acelerarBool == "freiar" )
+		if(acelerarBool == "freiar" && acelerarAnterior != acelerarBool )
 		{
 			audio.Stop();
 			acelerando.gameObject.SetActive(false);

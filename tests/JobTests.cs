@@ -69,6 +69,10 @@ public class JobTests
         var ride = Ride("fase1_longe");
         var log = Play("set acelerando true", "wait 2");
         Assert.Equal(new[] { "audio bike off", "show acelerando" }, log.SkipLast(1));
+        Assert.InRange(ride.deslocamento, 0.07f, 0.08f);
+        Play("set acelerando false", "wait 1");
+        Assert.InRange(ride.deslocamento, 0.07f, 0.08f);
+        Play("set acelerando true", "wait 14");
         Assert.True(ride.deslocamento >= ride.deslocamentoMaximo);
         var z = ride.transform.position.z;
         Play("wait 0.02");
@@ -80,10 +84,12 @@ public class JobTests
 
         log = Play("set acelerando false", "wait 2");
         Assert.Equal(new[] { "hide acelerando", "audio bike on" }, log.SkipLast(1));
-        Assert.InRange(ride.deslocamento, 0f, 0.2f);
-        Play("set acelerando true", "wait 2");
+        Assert.InRange(ride.deslocamento, 0.55f, 0.57f);
+        Play("wait 19");
+        Assert.InRange(ride.deslocamento, 0.19f, 0.2f);
+        Play("set acelerando true", "wait 10");
         Assert.Equal("hide acelerando", Play("set acelerando freiar", "wait 1").SkipLast(1).Single());
-        Assert.InRange(ride.deslocamento, 0f, 0.2f);
+        Assert.InRange(ride.deslocamento, 0.19f, 0.2f);
     }
 
     [Fact]
@@ -91,12 +97,16 @@ public class JobTests
     {
         var log = Play("load fase3_fps", "wait 0.1", "set acelerando true", "tilt -0.5", "wait 2", "tilt 0");
         var ride = Find("bike").GetComponent<movimentoFP>();
-        Assert.True(ride.deslocamento >= ride.deslocamentoMaximo);
+        Assert.InRange(ride.deslocamento, 0.07f, 0.08f);
         Assert.True(ride.transform.position.x < 0);
         Assert.Contains("show acelerando", log);
         Assert.DoesNotContain(log, line => line.StartsWith("animation"));
-        Assert.Contains("hide acelerando", Play("set acelerando freiar", "wait 1"));
-        Assert.InRange(ride.deslocamento, 0f, 0.2f);
+        Assert.Equal(new[] { "hide acelerando", "audio bike on" }, Play("set acelerando false", "wait 1").SkipLast(1));
+        Assert.InRange(ride.deslocamento, 0.07f, 0.08f);
+        Play("set acelerando true", "wait 14");
+        Assert.True(ride.deslocamento >= ride.deslocamentoMaximo);
+        Assert.Contains("hide acelerando", Play("set acelerando freiar", "wait 2.1"));
+        Assert.InRange(ride.deslocamento, 0.19f, 0.2f);
     }
 
     [Fact]
@@ -158,7 +168,7 @@ public class JobTests
     public void J11_finish_line_switches_to_the_finish_camera_when_the_ride_arrives()
     {
         Assert.Contains("hide camera2", Play("load fase3_perto", "wait 0.1"));
-        var log = Play("set acelerando true", "wait 32");
+        var log = Play("set acelerando true", "wait 40");
         Assert.Equal(new[] { "hide cameraC", "audio cameraC off", "show camera2", "sound fim" },
             log.SkipWhile(line => line != "hide cameraC").Take(4));
     }

@@ -17,7 +17,7 @@ namespace UnityEngine
         public static readonly Dictionary<string, Action> scenes = new();
         public static readonly List<string> log = new();
         internal static string pending;
-        static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new();
+        internal static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new();
         static HashSet<(Collider, Collider)> touching = new();
 
         public static double time => frames * 0.02;
