@@ -25,7 +25,7 @@ public class movimentoFP : MonoBehaviour {
 		var acelerarAnterior = acelerarBool;
 		acelerarBool = PlayerPrefs.GetString(("acelerando"));
 		// A new state stops the loop of the last one; its own loop starts once, below.
-		if (acelerarBool != acelerarAnterior)
+		if (acelerarAnterior != acelerarBool)
 			StopAllCoroutines();
 		posAtual = horizontal;
 		// Forward motion sets z directly from the running total, so each physics step moves
@@ -42,8 +42,7 @@ public class movimentoFP : MonoBehaviour {
 		posAtual = posAtual+horizontal;
 		movimento = new Vector3(horizontal,0,0);
 		rigidbody.AddForce(movimento*speed);
-		// Each state acts once, on the step it begins, so one loop changes deslocamento and the
-		// sound plays from its start once.
+		// Each state acts once, on the step it begins.
 		if(acelerarBool == "true" && acelerarAnterior != acelerarBool )
 		{
 			audio.Stop();

@@ -30,7 +30,7 @@ public class movimentoPlayer : MonoBehaviour {
 		public virtual void  Update (){
 		var acelerarAnterior = acelerarBool;
 		acelerarBool = PlayerPrefs.GetString(("acelerando"));
-		if (acelerarBool != acelerarAnterior)
+		if (acelerarAnterior != acelerarBool)
 			StopAllCoroutines();
 		posAtual = horizontal;
 		// Runs per frame, so forward speed depends on frame rate.

@@ -126,9 +126,7 @@ namespace UnityEngine
         public void StartCoroutine(string methodName) =>
             Engine.Resume(this, (IEnumerator)GetType().GetMethod(methodName).Invoke(this, null));
 
-        // The script's own coroutines end; its invokes, run here as this class's routines, go on as in Unity.
-        public void StopAllCoroutines() =>
-            Engine.routines.RemoveAll(r => r.owner == this && r.routine.GetType().DeclaringType != typeof(MonoBehaviour));
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.Resume(this, Repeat(methodName, time, repeatRate));
