@@ -19,10 +19,9 @@ public class fade : MonoBehaviour {
 		// texture is fully opaque after 5 seconds.
 		alpha -= fadeDir * fadeSpeed * Time.deltaTime;
 		alpha = Mathf.Clamp01(alpha); 
-		Color customAssignTemp14 = GUI.color;
-				float customAssignTemp15 = alpha;
-				customAssignTemp14.a = customAssignTemp15;
-				GUI.color = customAssignTemp14;
+		Color newColor = GUI.color;
+		newColor.a = alpha;
+		GUI.color = newColor;
 		GUI.depth = drawDepth; 
 		// GUI.color alpha set above tints the full-screen texture, so it draws with the current
 		// fade alpha.

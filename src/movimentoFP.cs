@@ -31,12 +31,9 @@ public class movimentoFP : MonoBehaviour {
 		// Forward motion sets z directly from the running total, so each physics step moves
 		// deslocamento units; steering uses force on x only.
 		movimentoZ = movimentoZ+deslocamento;
-		var nposZ = movimentoZ;
 		var newPosition = transform.position;
-		var customAssignTemp73 = nposZ;
-				newPosition.z = customAssignTemp73;
-				var customAssignTemp74 = newPosition;
-				transform.position = customAssignTemp74;
+		newPosition.z = movimentoZ;
+		transform.position = newPosition;
 		// Device tilt on x is the steering input, scaled by speed into a sideways force.
 		horizontal = Input.acceleration.x;
 		posAtual = posAtual+horizontal;

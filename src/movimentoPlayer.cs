@@ -35,12 +35,9 @@ public class movimentoPlayer : MonoBehaviour {
 		posAtual = horizontal;
 		// Runs per frame, so forward speed depends on frame rate.
 		movimentoZ = movimentoZ+deslocamento;
-		var nposZ = movimentoZ;
 		var newPosition = transform.position;
-		var customAssignTemp75 = nposZ;
-				newPosition.z = customAssignTemp75;
-				var customAssignTemp76 = newPosition;
-				transform.position = customAssignTemp76;
+		newPosition.z = movimentoZ;
+		transform.position = newPosition;
 		horizontal = Input.acceleration.x;
 		posAtual = posAtual+horizontal;
 		// posAtual is the previous tilt plus the current one; the ±0.15 band is a dead zone before

@@ -8,12 +8,9 @@ public class movimentoPlayer2 : MonoBehaviour {
 		// Moves 0.2 units toward negative z each physics step, 10 units per second at the default
 		// 50 Hz; speed is not used.
 		movimentoZ = movimentoZ-0.2f;
-		var nposZ = movimentoZ;
 		var newPosition = transform.position;
-		var customAssignTemp77 = nposZ;
-				newPosition.z = customAssignTemp77;
-				var customAssignTemp78 = newPosition;
-				transform.position = customAssignTemp78;
+		newPosition.z = movimentoZ;
+		transform.position = newPosition;
 	}
 		public virtual void Main (){}
 }
