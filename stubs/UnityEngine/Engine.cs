@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new();
         static HashSet<(Collider, Collider)> touching = new();
 
-        public static double time => frames * 0.02;
+        public static double time => frames * Step;
 
         public static void Print(string line)
         {
